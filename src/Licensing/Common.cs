@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 
-using ElderaUtilities;
 
 namespace EltaTo.FENVOZO.Licensing
 {

@@ -1,5 +1,4 @@
 using Alvotor.Utilities.ConfigurationSerializer;
-using ElderaUtilities;
 
 namespace EltaTo.FENVOZO.VideoMetadata
 {
@@ -11,16 +10,16 @@ namespace EltaTo.FENVOZO.VideoMetadata
         /// <summary>
         /// Video contains 2D data.
         /// </summary>
-        Two,
+        Two = 2,
 
         /// <summary>
         /// Video contains 3D data.
         /// </summary>
-        Three,
+        Three = 1,
 
         /// <summary>
         /// Video contains both 2D and 3D data.
         /// </summary>
-        TwoAndThree
+        TwoAndThree = 3
     }
 }

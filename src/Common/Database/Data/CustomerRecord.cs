@@ -292,8 +292,9 @@ namespace EltaTo.FENVOZO.Common.Database.Data
 
         public bool CanMakeIdentificationRequest()
         {
-            // Only the exact "request/identify" key counts here; "*" does not grant this right.
+            // Pick up the general service first since it affects all other services.
             DateTime highestExpires = DateTime.MinValue;
+            GetServiceExpiration( SERVICE_ALL, ref highestExpires );
             GetServiceExpiration( SERVICE_REQUEST_IDENTIFY, ref highestExpires );
 
             if ( _serviceDTS <= highestExpires )

@@ -174,7 +174,7 @@ namespace EltaTo.FENVOZO.Common.Database.Data
         /// <summary>
         /// Permissions key that reflects what the employee may do related to configuration.
         /// </summary>
-        public static string PERMISSION_KEY_CONFIGURATION_ANY = "cconfiguration/*";
+        public static string PERMISSION_KEY_CONFIGURATION_ANY = "configuration/*";
 
         /// <summary>
         /// Permissions key that refects if the employee may change configuration settings.
@@ -240,10 +240,8 @@ namespace EltaTo.FENVOZO.Common.Database.Data
 
             lock (_permissions)
             {
-                // An existing entry is left untouched, so this never turns an explicit false into
-                // true. Use the matching Can... setter to overwrite a denial.
-                if (!_permissions.ContainsKey(key))
-                    _permissions.Add(key, true);
+                // An existing entry is overwritten, so this also turns an explicit false into true.
+                _permissions[key] = true;
             }
         }
 

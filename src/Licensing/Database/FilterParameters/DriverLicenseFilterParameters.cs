@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using EltaTo.FENVOZO.Common.Database.Data.Base;
-using EltaTo.FENVOZO.Common.Database.FilterParameters.Base;
 
 
 

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 
 using EltaTo.FENVOZO.Common.Database.Data.Base;
-using EltaTo.FENVOZO.Common.Database.FilterParameters.Base;
 
 
 

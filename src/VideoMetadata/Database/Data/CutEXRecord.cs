@@ -130,6 +130,7 @@ namespace EltaTo.FENVOZO.VideoMetadata.Database.Data
             AspectRatio = cut.AspectRatio;
             RunningTime = cut.RunningTime;
             AudienceRating = cut.AudienceRating;
+            ThreeD = cut.ThreeD;
             TitleSort = cut.TitleSort;
             TitleDisplay = cut.TitleDisplay;
             TitleCutName = cut.TitleCutName;

@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 using Alvotor.Utilities.ConfigurationSerializer;
-using ElderaUtilities;
 
 namespace EltaTo.FENVOZO.Common.Database.Data.Base
 {
