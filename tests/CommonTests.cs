@@ -14,7 +14,7 @@ namespace EltaTo.FENVOZO.Tests
 {
     public class CommonTests
     {
-        private static T RoundTrip<T>(T record)
+        internal static T RoundTrip<T>(T record)
         {
             var serializer = new DataContractSerializer(typeof(T));
             using (var stream = new MemoryStream())

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 
 using EltaTo.FENVOZO.VideoMetadata;
 using EltaTo.FENVOZO.VideoMetadata.Database.Data;
@@ -15,17 +13,6 @@ namespace EltaTo.FENVOZO.Tests
 {
     public class VideoMetadataTests
     {
-        private static T RoundTrip<T>(T record)
-        {
-            var serializer = new DataContractSerializer(typeof(T));
-            using (var stream = new MemoryStream())
-            {
-                serializer.WriteObject(stream, record);
-                stream.Position = 0;
-                return (T)serializer.ReadObject(stream);
-            }
-        }
-
         private static BaseIDRecord Id(DiscIDKind kind, string identifier)
         {
             return new BaseIDRecord() { Kind = kind, Identifier = identifier };
@@ -146,7 +133,7 @@ namespace EltaTo.FENVOZO.Tests
             AssertSameCut(cut, extended);
             Assert.Equal(9, extended.ProgramId);
 
-            var back = new CutRecord(RoundTrip(extended));
+            var back = new CutRecord(CommonTests.RoundTrip(extended));
             AssertSameCut(cut, back);
             Assert.Equal(9, back.ProgramId);
 
@@ -156,7 +143,7 @@ namespace EltaTo.FENVOZO.Tests
             var medium = new MediumEXRecord();
             medium.Cuts.Add(extended);
             medium.Bookmarks.Add(5, new List<BookmarkRecord>() { new BookmarkRecord() { Name = "Start", CutId = 5 } });
-            var mediumBack = RoundTrip(medium);
+            var mediumBack = CommonTests.RoundTrip(medium);
             AssertSameCut(cut, mediumBack.Cuts[0]);
             Assert.Equal("Start", mediumBack.Bookmarks[5][0].Name);
         }
