@@ -43,6 +43,7 @@ namespace EltaTo.FENVOZO.Tests
             Assert.Equal(expected.ReleaseDate.Year, actual.ReleaseDate.Year);
             Assert.Equal(expected.ReleaseDate.Day, actual.ReleaseDate.Day);
             Assert.Equal(expected.AspectRatio, actual.AspectRatio);
+            Assert.Equal(expected.ProgramId, actual.ProgramId);
         }
 
         [Fact]

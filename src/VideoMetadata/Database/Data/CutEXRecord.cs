@@ -13,7 +13,6 @@ namespace EltaTo.FENVOZO.VideoMetadata.Database.Data
     public class CutEXRecord : CutRecord
     {
         private AspectRatio _discAspectRatio;
-        private long _programId;
         /// <summary>
         /// The empty-string titles and Episode = 1 are set only by the constructors. A deserialized
         /// instance that lacks these members gets null and 0 instead.
@@ -38,13 +37,13 @@ namespace EltaTo.FENVOZO.VideoMetadata.Database.Data
         }
 
         /// <summary>
-        /// Gets and sets the program ID of the program
+        /// Gets and sets the program ID of the program, the same value as <see cref="CutRecord.ProgramId"/>
         /// </summary>
         [DataMember]
         public long ProgramId
         {
-            get { return _programId; }
-            set { _programId = value; }
+            get { return base.ProgramId; }
+            set { base.ProgramId = value; }
         }
 
         /// <summary>
@@ -136,8 +135,8 @@ namespace EltaTo.FENVOZO.VideoMetadata.Database.Data
             TitleCutName = cut.TitleCutName;
             CoverArtMD5 = cut.CoverArtMD5;
 
-            // The property set here is the ProgramId declared in this class, so it is assigned on
-            // its own after the base fields.
+            // The ProgramId declared in this class stores into the base ProgramId, so the id reads the
+            // same through a CutRecord reference.
             ProgramId = cut.ProgramId;
         }
     }
