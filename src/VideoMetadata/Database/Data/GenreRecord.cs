@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Text;
 
+using EltaTo.FENVOZO.Common.Database;
 using EltaTo.FENVOZO.Common.Database.Data;
 using EltaTo.FENVOZO.VideoMetadata.Database.Data.Base;
 
@@ -84,11 +85,11 @@ namespace EltaTo.FENVOZO.VideoMetadata.Database.Data
             {
                 return null;
             }
-            // Seed genres are marked as edited by "System" with verify level 1000.
+            // Seed genres are marked as edited by "System" with the highest verify level.
             return new GenreRecord()
             {
                 LastEditedBy = "System",
-                VerifyLevel = 1000,
+                VerifyLevel = DBConstants.MAX_VERIFY_LEVEL,
                 Name = name
             };
         } // newGenre
